@@ -1,0 +1,61 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Moves the egg back and forth between x = ±0.9 and pauses at or left of x = 0.
+/// </summary>
+public class EggMoving : MonoBehaviour
+{
+    float speedEgg = 0.5f ;
+    bool indice = true;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if(indice)
+        {
+            transform.Translate(speedEgg * Time.deltaTime,0f,0f);
+            
+        }
+
+        if(transform.position.x >= 0.9f)
+        {
+            speedEgg = -0.5f;
+            
+            
+
+        }
+
+         if(transform.position.x <= -0.9f)
+        {
+            speedEgg = 0.5f;
+
+        }
+
+        // Anywhere at or left of 0 this runs every frame, starting a new 2-second coroutine each
+        // time; whichever finishes first moves the egg again.
+        if(transform.position.x <= 0.0f)
+        {
+            indice = false;
+            StartCoroutine("Mpause");
+            Debug.Log("Start Cour");
+
+        }
+               
+      
+    }
+    IEnumerator Mpause()
+    {
+        yield return new WaitForSeconds(2f);
+
+            Debug.Log("End Cour");
+            indice = true;
+    }
+}
