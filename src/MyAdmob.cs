@@ -35,7 +35,10 @@ public class MyAdmob : MonoBehaviour
        
     void Awake()
     {
-        
+        rewardBasedVideo = RewardBasedVideoAd.Instance;
+        rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
+        rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
+        rewardBasedVideo.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;
     }
 
     // Start is called before the first frame update

@@ -97,12 +97,12 @@ public class MyThrow : MonoBehaviour
         X_6.GetComponent<BallAmount>().MinusBall();
         Invoke("RestBall", 2);
 
-        // When the count field reads 9, balls are refilled; every path schedules the reset two
-        // seconds later.
+        // When the count field reads 9, the reward popup is offered; every path schedules the reset
+        // two seconds later.
         if (X_6.GetComponent<BallAmount>().i == 9)
         {
             Invoke("RestBall", 2);
-            X_6.GetComponent<BallAmount>().Add_Balls();
+            Invok_RewardPopUp();
         }
         else if (X_6.GetComponent<BallAmount>().i != 9)
         {
