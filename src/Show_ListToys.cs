@@ -17,7 +17,7 @@ public class Show_ListToys : MonoBehaviour
     {
         _EggsID_get = PlayerPrefs.GetInt("EggsID");
         
-        RechToy = PlayerPrefs.GetInt("IDToy" + _EggsID_get);
+        RechToy = PlayerPrefs.GetInt("IDToy" + _EggsID_get + PlayerPrefs.GetInt("extans" + _EggsID_get));
 
     }
     void Update()
