@@ -63,6 +63,14 @@ public abstract class Game
         Play("wait 2");
     }
 
+    /// <summary>Opens the second screen at the sixth opening, consent given, once the rating prompt shows.</summary>
+    protected static void OpenRatingPrompt()
+    {
+        Restart(("gdpr2", 5), ("gdpr", 1));
+        Catch();
+        Play("wait 0.5");
+    }
+
     protected static void Crack(int taps = 6)
     {
         for (int i = 0; i < taps; i++) Play("tap Egg" + Family);

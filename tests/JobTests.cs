@@ -251,9 +251,7 @@ public class JobTests : Game
     [Fact]
     public void From_the_sixth_opening_the_rating_prompt_asks_and_thanks()
     {
-        Restart(("gdpr2", 5), ("gdpr", 1));
-        Catch();
-        Play("wait 0.5");
+        OpenRatingPrompt();
         Assert.True(Find("RateUsPanel"));
         Assert.False(Find("ManagerEggs"));
         Play("hover Star4");

@@ -92,9 +92,8 @@ public class RuleTests : Game
     [Fact]
     public void Five_stars_open_the_store_page_and_stop_the_prompt()
     {
-        Restart(("gdpr2", 5), ("gdpr", 1));
-        Catch();
-        Play("wait 0.5", "hover Star5");
+        OpenRatingPrompt();
+        Play("hover Star5");
         Assert.Equal(1f, Image("Stars").fillAmount);
         Play("press RateUs_5Stars");
         Assert.Contains("open URL: market://details?id=", Printed);
@@ -105,9 +104,8 @@ public class RuleTests : Game
     [Fact]
     public void The_rating_exit_button_shows_after_11_seconds_and_closes_the_prompt()
     {
-        Restart(("gdpr2", 5), ("gdpr", 1));
-        Catch();
-        Play("wait 10.5");
+        OpenRatingPrompt();
+        Play("wait 10");
         Assert.False(Find("HideRate_us"));
         Play("wait 1", "press HideRate_us");
         Assert.False(Find("RateUsPanel"));
