@@ -39,9 +39,8 @@ public class EggMoving : MonoBehaviour
 
         }
 
-        // Anywhere at or left of 0 this runs every frame, starting a new 2-second coroutine each
-        // time; whichever finishes first moves the egg again.
-        if(transform.position.x <= 0.0f)
+        // At or left of 0 the egg stops for 2 seconds; no new pause starts while one is running.
+        if(indice && transform.position.x <= 0.0f)
         {
             indice = false;
             StartCoroutine("Mpause");

@@ -9,8 +9,7 @@ using UnityEngine.EventSystems;
         public Image StarsImg;
         public Image[] butt = new Image[5];
         /// <summary>
-        /// Every referenced slot is non-null, so all checks pass and the last set one wins, usually
-        /// giving 1 whichever star is hovered.
+        /// Each star's slots hold the stars up to its own, so the last set one gives its own rating.
         /// </summary>
         public void OnPointerEnter(PointerEventData eventData)
         {

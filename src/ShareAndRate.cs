@@ -66,7 +66,7 @@ public class ShareAndRate : MonoBehaviour
 
     public void RateUs()
     {
-        Application.OpenURL("market://details?id=YOUR_ID");
+        Application.OpenURL(body);
 
     }
 

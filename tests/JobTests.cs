@@ -51,6 +51,12 @@ public class JobTests : Game
         var at = egg.transform.position;
         Play("wait 0.5");
         Assert.NotEqual(at, egg.transform.position);
+        // Left of x = 0 it stands for 2 s at a time, also once its first pause is over.
+        egg.transform.position = new Vector3(-0.5f, 0, 4.27f);
+        Play("wait 2.1");
+        egg.transform.position = new Vector3(-0.5f, 0, 4.27f);
+        Play("wait 1.2");
+        Assert.InRange(egg.transform.position.x, -0.51f, -0.49f);
     }
 
     [Fact]
@@ -273,7 +279,7 @@ public class JobTests : Game
         Assert.Matches("startActivity .*createChooser.*ACTION_SEND.*text/plain.*EXTRA_TEXT = https://play.google.com/store/apps/details", Printed);
         Assert.Contains("Share_Your_Game", Events);
         Play("press RateUs");
-        Assert.Contains("open URL: market://details?id=YOUR_ID", Printed);
+        Assert.Contains("open URL: https://play.google.com/store/apps/details?id=", Printed);
     }
 
     [Fact]
