@@ -33,8 +33,7 @@ public class InterstitialCounter : MonoBehaviour
              // 3, and 3 becomes 4.
              for (int i =0; i < (EggReached+1); i++)
                 {
-                     int x = i+1;
-                     PlayerPrefs.SetInt("ReachedEgg_Numbr",x);
+                     PlayerPrefs.SetInt("ReachedEgg_Numbr",i+1);
                 }
         }
         else

@@ -133,7 +133,7 @@ public class MyAdmob : MonoBehaviour
         string adUnitId = "ca-app-pub-0000000000000000/0000000003";
 
         AdRequest request = new AdRequest.Builder().Build();
-        rewardBasedVideo.LoadAd(new AdRequest.Builder().Build(), adUnitId);
+        rewardBasedVideo.LoadAd(request, adUnitId);
 
        
     }

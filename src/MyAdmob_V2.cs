@@ -62,8 +62,7 @@ public class MyAdmob_V2 : MonoBehaviour
         {
              for (int i =0; i < (EggReached+1); i++)
                 {
-                     int x = i+1;
-                     PlayerPrefs.SetInt("ReachedEgg_Numbr",x);
+                     PlayerPrefs.SetInt("ReachedEgg_Numbr",i+1);
                 }
         }
         else

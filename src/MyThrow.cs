@@ -81,11 +81,10 @@ public class MyThrow : MonoBehaviour
         endPos = Camera.main.ScreenToWorldPoint(v3);
         endPos.z = Camera.main.nearClipPlane;
         Vector3 force = startPos - endPos;
-        Vector3 force2 = force.normalized;
 
         // Force grows with the square of the drag length: a drag of 2 world units gives 4, a drag
         // of 4 gives 16.
-        gameObject.GetComponent<Rigidbody>().AddForce(force2 * (startPos - endPos).sqrMagnitude);
+        gameObject.GetComponent<Rigidbody>().AddForce(force.normalized * force.sqrMagnitude);
 
         isThrown = true;
         dragging = false;
@@ -153,8 +152,7 @@ public class MyThrow : MonoBehaviour
         // Only objects tagged "ppp" count as eggs.
         if (other.gameObject.tag == "ppp")
         {
-            var EggTransform = other.GetComponent<Transform>();
-            CatchImage.GetComponent<Transform>().position = EggTransform.position;
+            CatchImage.transform.position = other.transform.position;
             Destroy(other.gameObject);
             CatchImage.SetActive(true);
 

@@ -31,7 +31,7 @@ public class PokeManageBall : MonoBehaviour
     /// </summary>
     IEnumerator CatchEgg(GameObject ppp)
     {
-        Destroy(ppp.gameObject);
+        Destroy(ppp);
         catchedegg.SetActive(true);
         ResetBall_2();
         yield return new WaitForSeconds(1.0f);

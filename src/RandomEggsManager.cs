@@ -57,10 +57,8 @@ public class RandomEggsManager : MonoBehaviour
         {
             // The upper bound is exclusive for ints, so k is always a valid index.
             int k = Random.Range(0, Eggs.Count);
-            var FinalEggs = Eggs[k];
-
             GameObject Egg = Instantiate(EggsPrefab);
-            Egg.GetComponent<SpriteRenderer>().sprite = FinalEggs;
+            Egg.GetComponent<SpriteRenderer>().sprite = Eggs[k];
             Ball_Collider.GetComponent<SphereCollider>().enabled = true;
             Ball_Collider.GetComponent<Renderer>().material.color = new Color32(255, 255, 255, 255);
             timer.SetActive(true);

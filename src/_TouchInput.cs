@@ -69,11 +69,9 @@ public class _TouchInput : MonoBehaviour
         {
              for (int i =0; i < (ToyReached+1); i++)
                 {
-                     int x = i+1;
-                     int e = i;
                      gameObject.GetComponent<SpriteRenderer>().sprite = Toys[i];
-                     PlayerPrefs.SetInt("extans"+ _EggsID_Set.ToString(),e);
-                     PlayerPrefs.SetInt("IDToy" + _EggsID_Set.ToString() + e,x);
+                     PlayerPrefs.SetInt("extans"+ _EggsID_Set,i);
+                     PlayerPrefs.SetInt("IDToy" + _EggsID_Set + i,i+1);
 
 
                  
@@ -85,14 +83,12 @@ public class _TouchInput : MonoBehaviour
                 // Here the loop stops one short, so the last sprite shown is Toys[ToyReached-1].
                 for (int i =0; i < ToyReached; i++)
                 {
-                     int x = i+1;
-                     int ex = i;
                      gameObject.GetComponent<SpriteRenderer>().sprite = Toys[i];
                      // This writes the bare "extans" key, not the per-egg key Start reads from.
-                     PlayerPrefs.SetInt("extans",ex);
+                     PlayerPrefs.SetInt("extans",i);
 
 
-                    PlayerPrefs.SetInt("IDToy" + _EggsID_Set.ToString() + ex,x);
+                    PlayerPrefs.SetInt("IDToy" + _EggsID_Set + i,i+1);
 
 
                  
@@ -107,7 +103,7 @@ public class _TouchInput : MonoBehaviour
       // Reads the key for index 5; a value of 6 flags this egg's parent for removal.
       if(PlayerPrefs.GetInt("IDToy" + _EggsID_Set+5) == 6)
             {
-                                      PlayerPrefs.SetInt("RemovParentEgg"+ _EggsID_Set.ToString(),1);
+                                      PlayerPrefs.SetInt("RemovParentEgg"+ _EggsID_Set,1);
                                     }
     }
 
