@@ -53,40 +53,40 @@ public class SaveToysList_Getint : MonoBehaviour
             Debug.Log("Toy_ID" + PlayerPrefs.GetInt("IDToy" + _EggsID_Get + 0));
             // Image names join the slot and the egg id the same way, so slot 1 of egg 2 is "12"
             // and its twin is "T12".
-            GameObject.Find("0" + _EggsID_Get).GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
-            GameObject.Find("T0" + _EggsID_Get).GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
+            GameObject.Find("0" + _EggsID_Get).GetComponent<Image>().color = Color.white;
+            GameObject.Find("T0" + _EggsID_Get).GetComponent<Image>().color = Color.white;
         }
         
         if (PlayerPrefs.GetInt("IDToy" + _EggsID_Get + 1) == 2)
         {
             Debug.Log("Toy_ID" + PlayerPrefs.GetInt("IDToy" + _EggsID_Get + 1));
-            GameObject.Find("1" + _EggsID_Get).GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
-            GameObject.Find("T1" + _EggsID_Get).GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
+            GameObject.Find("1" + _EggsID_Get).GetComponent<Image>().color = Color.white;
+            GameObject.Find("T1" + _EggsID_Get).GetComponent<Image>().color = Color.white;
         }
 
         if (PlayerPrefs.GetInt("IDToy" + _EggsID_Get + 2) == 3)
         {
             Debug.Log("Toy_ID" + PlayerPrefs.GetInt("IDToy" + _EggsID_Get + 2));
-            GameObject.Find("2" + _EggsID_Get).GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
-            GameObject.Find("T2" + _EggsID_Get).GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
+            GameObject.Find("2" + _EggsID_Get).GetComponent<Image>().color = Color.white;
+            GameObject.Find("T2" + _EggsID_Get).GetComponent<Image>().color = Color.white;
         }
 
         if (PlayerPrefs.GetInt("IDToy" + _EggsID_Get + 3) == 4)
         {
-            GameObject.Find("3" + _EggsID_Get).GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
-            GameObject.Find("T3" + _EggsID_Get).GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
+            GameObject.Find("3" + _EggsID_Get).GetComponent<Image>().color = Color.white;
+            GameObject.Find("T3" + _EggsID_Get).GetComponent<Image>().color = Color.white;
         }
 
         if (PlayerPrefs.GetInt("IDToy" + _EggsID_Get + 4) == 5)
         {
-            GameObject.Find("4" + _EggsID_Get).GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
-            GameObject.Find("T4" + _EggsID_Get).GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
+            GameObject.Find("4" + _EggsID_Get).GetComponent<Image>().color = Color.white;
+            GameObject.Find("T4" + _EggsID_Get).GetComponent<Image>().color = Color.white;
         }
 
         if (PlayerPrefs.GetInt("IDToy" + _EggsID_Get + 5) == 6)
         {
-            GameObject.Find("5" + _EggsID_Get).GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
-            GameObject.Find("T5" + _EggsID_Get).GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
+            GameObject.Find("5" + _EggsID_Get).GetComponent<Image>().color = Color.white;
+            GameObject.Find("T5" + _EggsID_Get).GetComponent<Image>().color = Color.white;
         }
     }
     void Update()

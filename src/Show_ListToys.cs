@@ -26,7 +26,7 @@ public class Show_ListToys : MonoBehaviour
         // RechToy must not exceed the array length, or indexing throws.
         for (int i = 0; i < RechToy; i++)
         {
-            ToyListe[i].color = new Color(1f, 1f, 1f, 1f);
+            ToyListe[i].color = Color.white;
         }
     }
 }

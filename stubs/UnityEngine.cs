@@ -343,7 +343,7 @@ namespace UnityEngine
 
     public class Material
     {
-        public Color color = new Color(1, 1, 1, 1);
+        public Color color = Color.white;
     }
 
     public class Renderer : Component
@@ -420,6 +420,7 @@ namespace UnityEngine
     {
         public float r, g, b, a;
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+        public static Color white => new Color(1, 1, 1, 1);
 
         public static Color Lerp(Color x, Color y, float t)
         {
@@ -551,7 +552,7 @@ namespace UnityEngine.UI
     public class Image : Behaviour
     {
         public Sprite sprite;
-        public Color color = new Color(1, 1, 1, 1);
+        public Color color = Color.white;
         public float fillAmount = 1;
     }
 }
