@@ -20,9 +20,9 @@ public class DotRandomPosition : MonoBehaviour
 
          // The int overload excludes the upper bound, so every entry can be picked; an empty array
          // throws when indexed.
-         int espiont  = Random.Range(0,position.Length);
+         int index = Random.Range(0,position.Length);
          
-         rt.localPosition =position[espiont];
+         rt.localPosition =position[index];
 
          Debug.Log("Mark Position :"+ rt.localPosition);
 

@@ -8,7 +8,7 @@ using UnityEngine;
 public class EggMoving : MonoBehaviour
 {
     float speedEgg = 0.5f ;
-    bool indice = true;
+    bool moving = true;
 
     // Start is called before the first frame update
     void Start()
@@ -19,7 +19,7 @@ public class EggMoving : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(indice)
+        if(moving)
         {
             transform.Translate(speedEgg * Time.deltaTime,0f,0f);
             
@@ -40,21 +40,21 @@ public class EggMoving : MonoBehaviour
         }
 
         // At or left of 0 the egg stops for 2 seconds; no new pause starts while one is running.
-        if(indice && transform.position.x <= 0.0f)
+        if(moving && transform.position.x <= 0.0f)
         {
-            indice = false;
-            StartCoroutine("Mpause");
+            moving = false;
+            StartCoroutine("Pause");
             Debug.Log("Start Cour");
 
         }
                
       
     }
-    IEnumerator Mpause()
+    IEnumerator Pause()
     {
         yield return new WaitForSeconds(2f);
 
             Debug.Log("End Cour");
-            indice = true;
+            moving = true;
     }
 }

@@ -25,7 +25,7 @@ public class MyThrow : MonoBehaviour
         GetComponent<Renderer>().material.color = new Color32(94, 94, 94, 255);
         _rigidbody = GetComponent<Rigidbody>();
         isThrown = false;
-        IndiceRotation = false;
+        Rotating = false;
         RestBall();
     }
 
@@ -42,7 +42,7 @@ public class MyThrow : MonoBehaviour
         GetComponent<Rigidbody>().velocity = Vector3.zero;
         transform.position = new Vector3(0, -0.87f, 1.81f);
         transform.eulerAngles = new Vector3(13.789f, 0, 0);
-        IndiceRotation = false;
+        Rotating = false;
         Debug.Log("call ResetBall Function");
     }
 
@@ -88,7 +88,7 @@ public class MyThrow : MonoBehaviour
 
         isThrown = true;
         dragging = false;
-        IndiceRotation = true;
+        Rotating = true;
         GameObject.Find("Circle").GetComponent<SpriteRenderer>().enabled = false;
 
         throwSound.Play();
@@ -113,7 +113,7 @@ public class MyThrow : MonoBehaviour
 
     public float ArchSpeed, Speed;
     private bool dragging = false;
-    private bool IndiceRotation;
+    private bool Rotating;
     
 
     Rigidbody _rigidbody;
@@ -131,12 +131,12 @@ public class MyThrow : MonoBehaviour
         {
                 // The ball eases toward a point at its original camera distance along the pointer
                 // ray instead of snapping to it.
-                Ray mou = Camera.main.ScreenPointToRay(Input.mousePosition);
-                Vector3 rayPoint = mou.GetPoint(distance);
+                Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+                Vector3 rayPoint = ray.GetPoint(distance);
                 transform.position = Vector3.Lerp(transform.position, rayPoint, Speed * Time.deltaTime);
         }
 
-        if (IndiceRotation == true)
+        if (Rotating == true)
         {
             transform.Rotate(SpeedRot, 0, 0);
         }

@@ -29,9 +29,9 @@ public class PokeManageBall : MonoBehaviour
     /// <summary>
     /// The egg is destroyed before the wait, so a second trigger from the same egg cannot fire.
     /// </summary>
-    IEnumerator CatchEgg(GameObject ppp)
+    IEnumerator CatchEgg(GameObject egg)
     {
-        Destroy(ppp);
+        Destroy(egg);
         catchedegg.SetActive(true);
         ResetBall_2();
         yield return new WaitForSeconds(1.0f);

@@ -7,11 +7,11 @@ public class RandomEggPosition : MonoBehaviour
     /// <summary>
     /// The loop never ends, so the egg keeps moving for as long as this object is active.
     /// </summary>
-    bool indice = true; //this variable to use a coroutine for (while)
+    bool moving = true; //this variable to use a coroutine for (while)
     void Start()
     {
         //Coroutine base
-        StartCoroutine(RandomPos(indice));
+        StartCoroutine(RandomPos(moving));
         
     }
 
@@ -20,14 +20,14 @@ public class RandomEggPosition : MonoBehaviour
     {
        
         // Spots stay inside fixed x and y bounds at a fixed depth of 4.27.
-        float poke1 = Random.Range(-0.916f, 0.439f);
-        float poke2 = Random.Range(-0.479f, 0.849f);
-        transform.position = new Vector3(poke1, poke2, 4.27f);
+        float x = Random.Range(-0.916f, 0.439f);
+        float y = Random.Range(-0.479f, 0.849f);
+        transform.position = new Vector3(x, y, 4.27f);
         
     }
-    IEnumerator RandomPos(bool indice)
+    IEnumerator RandomPos(bool moving)
     {
-        while (indice)
+        while (moving)
         {
             //random position
             yield return new WaitForSeconds(2f);

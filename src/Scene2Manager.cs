@@ -11,13 +11,13 @@ public class Scene2Manager : MonoBehaviour
     void Start()
     {
         // Every key reads 0 when it has never been saved, which counts as not done.
-        int DoNot = PlayerPrefs.GetInt("DontOpen"); //Save 'share button press' click to disable Like us button
-        int CountToNum = PlayerPrefs.GetInt("gdpr"); //Save GDPR Button
-        int Count = PlayerPrefs.GetInt("gdpr2"); //Save how much screen opening (number of screens)
+        int DontOpen = PlayerPrefs.GetInt("DontOpen"); //Saved once the rating prompt is answered
+        int Consent = PlayerPrefs.GetInt("gdpr"); //Save GDPR Button
+        int Openings = PlayerPrefs.GetInt("gdpr2"); //Save how much screen opening (number of screens)
 
 
         // The consent prompt hides the scene from the third screen opening until it is answered.
-        if (Count >= 3 && CountToNum == 0)
+        if (Openings >= 3 && Consent == 0)
         {
             GDPR.SetActive(true);
             Scene2.SetActive(false);
@@ -25,7 +25,7 @@ public class Scene2Manager : MonoBehaviour
         }
         // The rating prompt appears from the sixth opening unless sharing was pressed; the 0.4
         // second delay lets the scene draw first.
-        if (Count >= 6 && DoNot == 0)
+        if (Openings >= 6 && DontOpen == 0)
         {
             Invoke("ShowRateUs", .4f);
         }

@@ -10,18 +10,18 @@ public class ShareAndRate : MonoBehaviour
 {
     public GameObject Firebas_Analytics;
     public GameObject AllPopUp;
-    int CountToNum;
+    int openings;
     string subject = "Aim n Shoot";
     string body = "https://play.google.com/store/apps/details?id=com.example.eggball";
     void Start()
     {
         //How much screen the player open
-        CountToNum = PlayerPrefs.GetInt("gdpr2");
+        openings = PlayerPrefs.GetInt("gdpr2");
         // Every start adds one to "gdpr2", the count Scene2Manager uses to decide when to show its
         // prompts.
-        CountToNum = CountToNum + 1;
-        PlayerPrefs.SetInt("gdpr2", CountToNum);
-        Debug.Log("gdpr2 =" + CountToNum);
+        openings = openings + 1;
+        PlayerPrefs.SetInt("gdpr2", openings);
+        Debug.Log("gdpr2 =" + openings);
     }
 
     void Update()

@@ -17,7 +17,7 @@ public class SoundManager : MonoBehaviour
     public GameObject Sound_manager;
     public GameObject ThrowSound;
     public GameObject MarkeSound;
-    bool Soundboll;
+    bool muted;
     int sound_int;
 
     [Header("New List Button")]
@@ -57,12 +57,12 @@ public class SoundManager : MonoBehaviour
     public void MuteSounds()
     {
 
-        // Soundboll is true while muted, so each press flips the state.
-        if (Soundboll == false)
+        // Each press flips the muted state.
+        if (muted == false)
         {
             Sound_Off();
         }
-        else if (Soundboll == true)
+        else if (muted == true)
         {
             Sound_On();
         }
@@ -75,7 +75,7 @@ public class SoundManager : MonoBehaviour
         // Muting goes through the global listener volume, which silences every audio source at
         // once.
         AudioListener.volume = 0;
-        Soundboll = true;
+        muted = true;
     }
 
     void Sound_On()
@@ -83,7 +83,7 @@ public class SoundManager : MonoBehaviour
         PlayerPrefs.SetInt("Sound", 2);
         Chekmark.SetActive(false);
         AudioListener.volume = 1;
-        Soundboll = false;
+        muted = false;
     }
 
     /// <summary>
