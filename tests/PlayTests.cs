@@ -4,8 +4,8 @@ using UnityEngine;
 using Vuforia;
 using Xunit;
 
-/// <summary>One test a job of shared/jobs.md, played through the player.</summary>
-public class JobTests : Game
+/// <summary>One test for each thing the game does, played through the player.</summary>
+public class PlayTests : Game
 {
     [Fact]
     public void Start_shows_the_banner_the_grey_ball_and_the_ball_count()
