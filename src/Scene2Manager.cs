@@ -23,7 +23,7 @@ public class Scene2Manager : MonoBehaviour
             Scene2.SetActive(false);
             Scene2canvas.SetActive(false);
         }
-        // The rating prompt appears from the sixth opening unless sharing was pressed; the 0.4
+        // The rating prompt appears from the sixth opening until it is answered; the 0.4
         // second delay lets the scene draw first.
         if (Openings >= 6 && DontOpen == 0)
         {
